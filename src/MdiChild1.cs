@@ -421,8 +421,8 @@ namespace WinCddbM
 					strLimit = "LIMIT 1";
                     break;
                 case 2: // PostgreSQL
-                    strTableId = "TOP 1";
-                    strLimit = "";
+                    strTableId = "";
+                    strLimit = "LIMIT 1";
                     break;
             }
 			strSQL = "SELECT "+strTableId+" CD_Id FROM CD ORDER BY CD_Id DESC "+strLimit+" ;";

@@ -357,6 +357,7 @@ namespace WinCddbM
                 MSG msg = new MSG();
                 while (!m_bDone)
                 {
+                    try {
                     while (PeekMessage(ref msg, 0, 0, 0, PeekMessageOption.PM_REMOVE))
                     {
                         // Close raises FormClosing, which sets m_bDone, so the outer loop ends on
@@ -369,6 +370,8 @@ namespace WinCddbM
                         TranslateMessage(ref msg);
                         DispatchMessage(ref msg);
                     }
+                    // Where user32 is absent (Mono), the messages are pumped by DoEvents.
+                    } catch (DllNotFoundException) { Application.DoEvents(); }
                     // If the End is reached, stop!!!
                     if (tbProgress.Value >= tbProgress.Maximum)
                     {
