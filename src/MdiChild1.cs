@@ -557,6 +557,8 @@ namespace WinCddbM
 				// The listing fails when no disc is ready. That case reports the path and returns
 				// false before the drive is opened.
 				strEntries = Directory.GetFileSystemEntries(strPath);
+				// Not every file system lists the entries in the order of their names.
+				Array.Sort(strEntries);
 			}
 			catch(Exception ex)
 			{

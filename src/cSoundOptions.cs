@@ -370,8 +370,8 @@ namespace WinCddbM
                         TranslateMessage(ref msg);
                         DispatchMessage(ref msg);
                     }
-                    // Where user32 is absent (Mono), the messages are pumped by DoEvents.
-                    } catch (DllNotFoundException) { Application.DoEvents(); }
+                    // Where user32 or its PeekMessage is absent (Mono), the messages are pumped by DoEvents.
+                    } catch (TypeLoadException) { Application.DoEvents(); }
                     // If the End is reached, stop!!!
                     if (tbProgress.Value >= tbProgress.Maximum)
                     {
