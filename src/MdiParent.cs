@@ -113,7 +113,10 @@ namespace WinCddbM
 		internal void mnuSoundOptions_Click(object sender, EventArgs e)
 		{
 			if(m_SoundOptions == null || m_SoundOptions.IsDisposed)
+			{
 				m_SoundOptions = new cSoundOptions(this);
+				m_SoundOptions.Owner = this;
+			}
 			m_SoundOptions.Show();
 			m_SoundOptions.cSoundOptions_Initialize();
 		}
