@@ -41,6 +41,8 @@ namespace WinCddbM
 		public MdiChild3(MdiParent mdiParent, MessageHandler OnMessage)
 		{
 			InitializeComponent();
+			// Set once the split container has the window's size.
+			splitContainer1.SplitterDistance = 185;
 			m_cMdiParent = mdiParent;
 			MdiParent = mdiParent;
 			this.OnMessage += new MessageHandler(OnMessage);
@@ -186,9 +188,10 @@ namespace WinCddbM
 			// 
 			// splitContainer1
 			// 
+			this.splitContainer1.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
+			this.splitContainer1.Orientation = System.Windows.Forms.Orientation.Horizontal;
 			resources.ApplyResources(this.splitContainer1, "splitContainer1");
 			this.splitContainer1.Name = "splitContainer1";
-			this.splitContainer1.Orientation = System.Windows.Forms.Orientation.Horizontal;
 			this.splitContainer1.Panel1.Controls.Add(this.tabControl1);
 			this.splitContainer1.Panel2.Controls.Add(this.lvSearch);
 			// 
