@@ -67,6 +67,10 @@ namespace WinCddbM
 				imageList1.Images.Add(bitmap);
 			}
 
+			// A closed child leaves the tool strip too, the last one as well.
+			foreach(Control control in Controls)
+				if(control is MdiClient) control.ControlRemoved += MdiParent_MdiChildActivate;
+
 			// One entry per drive, in the menu and on the tool strip.
 			foreach(string strDrive in m_cdDevice.Drives)
 			{
@@ -140,6 +144,7 @@ namespace WinCddbM
 		{
 			if(m_MergedToolStrip != null) ToolStripManager.RevertMerge(toolStrip1, m_MergedToolStrip);
 			m_MergedToolStrip = null;
+			if(ActiveMdiChild == null || ActiveMdiChild.IsDisposed) return;
 			if(ActiveMdiChild is MdiChild1) m_MergedToolStrip = ((MdiChild1)ActiveMdiChild).toolStrip1;
 			if(ActiveMdiChild is MdiChild2) m_MergedToolStrip = ((MdiChild2)ActiveMdiChild).toolStrip2;
 			if(ActiveMdiChild is MdiChild3) m_MergedToolStrip = ((MdiChild3)ActiveMdiChild).toolStrip3;
