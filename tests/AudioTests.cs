@@ -48,8 +48,7 @@ namespace WinCddbM.Tests
 			using(MdiParent parent = StartMainWindow())
 			{
 				MdiChild1 child = LoadAndRip(parent, 0, 1);
-				// The program looks for lame_enc.dll beside its start: under the tests that is the test host's folder.
-				child.GetType().GetField("m_bLameEncDll", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(child, true);
+				LameEncDllFound(child);
 				ListView lv = Select(child, "lvCDSongs", 0, 1);
 				Click(child, "btnBearbeitenMp3Erstellen");
 				Assert.InRange(Mp3Seconds(Path.Combine(Music, "Band - 01 One.mp3")), 1.9, 2.2);
@@ -71,7 +70,7 @@ namespace WinCddbM.Tests
 				LoadAndRip(parent, 0);
 				File.Move(Path.Combine(Music, "Band - 01 One.wav"), Path.Combine(Root, "a.wav"));
 				MdiChild2 child = FolderWindowTests.OpenFolder(parent, Root);
-				child.GetType().GetField("m_bLameEncDll", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(child, true);
+				LameEncDllFound(child);
 				ListView lv = Select(child, "lvDISongs", 0);
 				Click(child, "btnBearbeitenMp3Erstellen");
 				Assert.InRange(Mp3Seconds(Path.Combine(Root, "a.mp3")), 1.9, 2.2);
@@ -88,7 +87,7 @@ namespace WinCddbM.Tests
 			using(MdiParent parent = StartMainWindow())
 			{
 				MdiChild1 child = LoadAndRip(parent, 0, 1);
-				child.GetType().GetField("m_bLameEncDll", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(child, true);
+				LameEncDllFound(child);
 				ListView lv = Select(child, "lvCDSongs", 0, 1);
 				child.OnMessage += (s, strMessage, bError, b) =>
 				{

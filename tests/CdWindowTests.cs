@@ -130,7 +130,7 @@ namespace WinCddbM.Tests
 		}
 
 		[Fact]
-		public void NextEndsTheTrackAndStopEndsThePlay()
+		public void PauseNextAndStopControlThePlay()
 		{
 			Setup();
 			using(MdiParent parent = StartMainWindow())
@@ -138,11 +138,20 @@ namespace WinCddbM.Tests
 				MdiChild1 child = LoadCD(parent);
 				Select(child, "lvCDSongs", 0, 1, 2);
 				int nTracks = 0;
-				// One second into the first track Next goes on to the second, then Stop ends the play.
-				OnForm(f => f is cSoundOptions, f => { nTracks = parent.m_cdDevice.CurrentTrack; Click(child, "btnNext");
-					OnForm(g => g is cSoundOptions && parent.m_cdDevice.CurrentTrack == 2, g => Click(child, "btnStop")); });
+				CDDeviceStatus paused = CDDeviceStatus.NoDisc;
+				// In the first track Pause pauses and plays on, Next goes on to the second, then Stop ends the play.
+				OnForm(f => f is cSoundOptions, f =>
+				{
+					Click(child, "btnPause");
+					paused = parent.m_cdDevice.Status;
+					Click(child, "btnPause");
+					nTracks = parent.m_cdDevice.CurrentTrack;
+					Click(child, "btnNext");
+					OnForm(g => g is cSoundOptions && parent.m_cdDevice.CurrentTrack == 2, g => Click(child, "btnStop"));
+				});
 				Stopwatch watch = Stopwatch.StartNew();
 				Click(child, "btnBearbeitenCDAbspielen");
+				Assert.Equal(CDDeviceStatus.Paused, paused);
 				Assert.Equal(1, nTracks);
 				Assert.InRange(watch.Elapsed.TotalSeconds, 0, 1.9);
 				Assert.Empty(Field<ListView>(child, "lvCDSongs").SelectedItems);

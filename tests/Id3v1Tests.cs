@@ -27,7 +27,7 @@ namespace WinCddbM.Tests
 				MdiChild1 child = LoadCD(parent);
 				Select(child, "lvCDSongs", 0);
 				Click(child, "btnBearbeitenWavErstellen");
-				child.GetType().GetField("m_bLameEncDll", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(child, true);
+				LameEncDllFound(child);
 				Select(child, "lvCDSongs", 0);
 				Click(child, "btnBearbeitenMp3Erstellen");
 				string strMp3 = Path.Combine(Music, "Band - 01 One.mp3");

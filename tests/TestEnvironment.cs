@@ -64,6 +64,15 @@ namespace WinCddbM.Tests
 			return o.GetType().GetMethod(strName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
 		}
 
+		/// <summary>
+		/// The program looks for lame_enc.dll beside its start: under the tests that is the test host's
+		/// folder, so the window is told that it was found (the build links it beside the program).
+		/// </summary>
+		public static void LameEncDllFound(Form child)
+		{
+			child.GetType().GetField("m_bLameEncDll", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(child, true);
+		}
+
 		public static void Click(object o, string strName)
 		{
 			Field<ToolStripItem>(o, strName).PerformClick();
