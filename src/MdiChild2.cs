@@ -844,7 +844,7 @@ namespace WinCddbM
                     ListViewItem.ListViewSubItemCollection subItems = item.SubItems;
                     ListViewItem.ListViewSubItem subItemOrdNr = subItems[0];
                     Int32 nTrack = Convert.ToInt32(subItemOrdNr.Text);
-                    String strFilename = this.m_strDIRsongs[nTrack - 1] + ".wav";
+                    String strFilename = System.IO.Path.GetFileNameWithoutExtension(this.m_strDIRsongs[nTrack - 1].Name) + ".wav";
                     this.lvSubItemToolTip.Show(strFilename, lvDISongs, subItem.Bounds.Location);
                     lvSubItemToolTip.Active = true;
                 }
@@ -856,7 +856,7 @@ namespace WinCddbM
                     ListViewItem.ListViewSubItemCollection subItems = item.SubItems;
                     ListViewItem.ListViewSubItem subItemOrdNr = subItems[0];
                     Int32 nTrack = Convert.ToInt32(subItemOrdNr.Text);
-                    String strFilename = this.m_strDIRsongs[nTrack - 1] + ".mp3";
+                    String strFilename = System.IO.Path.GetFileNameWithoutExtension(this.m_strDIRsongs[nTrack - 1].Name) + ".mp3";
                     this.lvSubItemToolTip.Show(strFilename, lvDISongs, subItem.Bounds.Location);
                     lvSubItemToolTip.Active = true;
                 }

@@ -59,10 +59,11 @@ namespace FreeDB
 		}
 
 		/// <summary>
-		/// Reads the entry of a match: "210" and the entry, or "401" when it is gone.
+		/// Reads the entry of a match: "210" and the entry, or "401" when there is no match or it is gone.
 		/// </summary>
 		public string Read(QueryResult result, ref CDEntry entry)
 		{
+			if(result == null) return "401";
 			string strFile = Path.Combine(Path.Combine(Folder, result.Category), result.Discid);
 			if(!File.Exists(strFile)) return "401";
 			entry = Parse(strFile);

@@ -30,19 +30,27 @@ namespace WinCddbM
 		{
 			Close();
 			TimeSpan length = TimeSpan.Zero;
-			if(Path.GetExtension(strFile).ToLowerInvariant() == ".wav")
+			try
 			{
-				using(NAudio.Wave.WaveFileReader reader = new NAudio.Wave.WaveFileReader(strFile))
-					length = reader.TotalTime;
-			}
-			else
-			{
-				using(FileStream stream = File.OpenRead(strFile))
+				if(Path.GetExtension(strFile).ToLowerInvariant() == ".wav")
 				{
-					NAudio.Wave.Mp3Frame frame;
-					while((frame = NAudio.Wave.Mp3Frame.LoadFromStream(stream)) != null)
-						length += TimeSpan.FromSeconds((double)frame.SampleCount / frame.SampleRate);
+					using(NAudio.Wave.WaveFileReader reader = new NAudio.Wave.WaveFileReader(strFile))
+						length = reader.TotalTime;
 				}
+				else
+				{
+					using(FileStream stream = File.OpenRead(strFile))
+					{
+						NAudio.Wave.Mp3Frame frame;
+						while((frame = NAudio.Wave.Mp3Frame.LoadFromStream(stream)) != null)
+							length += TimeSpan.FromSeconds((double)frame.SampleCount / frame.SampleRate);
+					}
+				}
+			}
+			catch(Exception)
+			{
+				// A file it cannot read stays unopened: Opened is false and Play does nothing.
+				return;
 			}
 			AudioLength = (ulong)length.TotalMilliseconds;
 			Opened = true;

@@ -81,6 +81,19 @@ namespace WinCddbM.Tests
 		}
 
 		[Fact]
+		public void AFileThatCannotBePlayedIsPassedOver()
+		{
+			Setup();
+			using(MdiParent parent = StartMainWindow())
+			{
+				MdiChild1 child = LoadAndRip(parent, 0, 1);
+				File.Delete(Path.Combine(Music, "Band - 02 Two.wav"));
+				Assert.InRange(Play(child, "btnBearbeitenWavAbspielen", 0, 1), 1.8, 6);
+				Assert.Empty(Field<ListView>(child, "lvCDSongs").SelectedItems);
+			}
+		}
+
+		[Fact]
 		public void EscapeDuringEncodingEndsTheBatchAndRecyclesThePartialMp3()
 		{
 			Setup();

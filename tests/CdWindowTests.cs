@@ -61,6 +61,12 @@ namespace WinCddbM.Tests
 				Assert.True(bMessage);
 				Assert.Equal("", Field<Label>(child, "DBalbum").Text);
 				Assert.Equal("One", Cell(Field<ListView>(child, "lvCDSongs"), 0, 3));
+
+				// OK with no line chosen loads the disc without FreeDB data too.
+				OnForm(f => f is cSelectDisc, f => Field<Button>(f, "btnOkay").PerformClick());
+				child = LoadCD(parent);
+				Assert.Equal("", Field<Label>(child, "DBalbum").Text);
+				Assert.EndsWith(Language.Resourcen.strDBerror, Field<ToolStripStatusLabel>(parent, "statusLabel").Text);
 			}
 		}
 
@@ -173,6 +179,8 @@ namespace WinCddbM.Tests
 				Assert.InRange(watch.Elapsed.TotalSeconds, 0, 1.9);
 				Assert.Equal(CDDeviceStatus.Stopped, parent.m_cdDevice.Status);
 				Assert.Equal(123, Microsoft.Win32.Registry.CurrentUser.OpenSubKey(parent.getRegistryKey).GetValue("WindowPositionSplitter3"));
+				// The disc's next window comes back with it.
+				Assert.InRange(Field<SplitContainer>(LoadCD(parent), "splitContainer3").SplitterDistance, 120, 126);
 			}
 		}
 

@@ -33,8 +33,9 @@ namespace WinCddbM.Tests
 				string strMp3 = Path.Combine(Music, "Band - 01 One.mp3");
 
 				cId3v1Info dialog = ShowTag(child);
-				Assert.Equal(new[] { "One", "Band", "Tones", "1999", "1" }, new[] { "tbTitle", "tbArtist", "tbAlbum", "tbYear", "tbTrack" }.Select(t => Field<TextBox>(dialog, t).Text));
+				Assert.Equal(new[] { "One", "Band", "Tones", "1999", "1" }, new[] { "tbTitle", "tbArtist", "tbAlbum", "tbYear", "tbTrack" }.Select(t => Field<Control>(dialog, t).Text));
 				Field<TextBox>(dialog, "tbComment").Text = "Saved";
+				Field<Control>(dialog, "tbTrack").Text = "x";
 				Field<Button>(dialog, "btnSave").PerformClick();
 				Id3v1Info tag = new Id3v1Info();
 				tag.Read(strMp3);
