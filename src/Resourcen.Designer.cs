@@ -51,6 +51,7 @@ namespace Language
 		internal static string strHeaderWavFile { get { return resourceMan.GetString("strHeaderWavFile"); } }
 		internal static string strHeaderWavSize { get { return resourceMan.GetString("strHeaderWavSize"); } }
 		internal static string strHeaderYear { get { return resourceMan.GetString("strHeaderYear"); } }
+		internal static string strId3v1Number { get { return resourceMan.GetString("strId3v1Number"); } }
 		internal static string strMp3Abspielen { get { return resourceMan.GetString("strMp3Abspielen"); } }
 		internal static string strMp3AbspielenBeenden { get { return resourceMan.GetString("strMp3AbspielenBeenden"); } }
 		internal static string strPause { get { return resourceMan.GetString("strPause"); } }

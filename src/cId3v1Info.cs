@@ -23,8 +23,8 @@ namespace WinCddbM
 		private System.Windows.Forms.TextBox tbAlbum;
 		private System.Windows.Forms.TextBox tbYear;
 		private System.Windows.Forms.TextBox tbComment;
-		private System.Windows.Forms.NumericUpDown tbTrack;
-		private System.Windows.Forms.NumericUpDown tbGenre;
+		private System.Windows.Forms.TextBox tbTrack;
+		private System.Windows.Forms.TextBox tbGenre;
 		private System.Windows.Forms.Button btnSave;
 		private System.Windows.Forms.Button btnCancel;
 
@@ -43,19 +43,25 @@ namespace WinCddbM
 			tbAlbum.Text = Id3v1.Album;
 			tbYear.Text = Id3v1.Year;
 			tbComment.Text = Id3v1.Comment;
-			tbTrack.Value = Id3v1.TrackNumber;
-			tbGenre.Value = Id3v1.Genre;
+			tbTrack.Text = Id3v1.TrackNumber.ToString();
+			tbGenre.Text = Id3v1.Genre.ToString();
 		}
 
 		private void btnSave_Click(object sender, EventArgs e)
 		{
+			byte byTrack, byGenre;
+			if(!Byte.TryParse(tbTrack.Text, out byTrack) || !Byte.TryParse(tbGenre.Text, out byGenre))
+			{
+				MessageBox.Show(this, Language.Resourcen.strId3v1Number, Text);
+				return;
+			}
 			Id3v1.Title = tbTitle.Text;
 			Id3v1.Artist = tbArtist.Text;
 			Id3v1.Album = tbAlbum.Text;
 			Id3v1.Year = tbYear.Text;
 			Id3v1.Comment = tbComment.Text;
-			Id3v1.TrackNumber = (byte)tbTrack.Value;
-			Id3v1.Genre = (byte)tbGenre.Value;
+			Id3v1.TrackNumber = byTrack;
+			Id3v1.Genre = byGenre;
 			Id3v1.Write(m_strFile);
 			Close();
 		}
@@ -81,8 +87,8 @@ namespace WinCddbM
 			this.tbAlbum = new System.Windows.Forms.TextBox();
 			this.tbYear = new System.Windows.Forms.TextBox();
 			this.tbComment = new System.Windows.Forms.TextBox();
-			this.tbTrack = new System.Windows.Forms.NumericUpDown();
-			this.tbGenre = new System.Windows.Forms.NumericUpDown();
+			this.tbTrack = new System.Windows.Forms.TextBox();
+			this.tbGenre = new System.Windows.Forms.TextBox();
 			this.btnSave = new System.Windows.Forms.Button();
 			this.btnCancel = new System.Windows.Forms.Button();
 			this.SuspendLayout();
@@ -116,10 +122,10 @@ namespace WinCddbM
 			this.tbComment.MaxLength = 28;
 			this.tbComment.Name = "tbComment";
 			resources.ApplyResources(this.tbTrack, "tbTrack");
-			this.tbTrack.Maximum = 255;
+			this.tbTrack.MaxLength = 3;
 			this.tbTrack.Name = "tbTrack";
 			resources.ApplyResources(this.tbGenre, "tbGenre");
-			this.tbGenre.Maximum = 255;
+			this.tbGenre.MaxLength = 3;
 			this.tbGenre.Name = "tbGenre";
 			resources.ApplyResources(this.btnSave, "btnSave");
 			this.btnSave.Name = "btnSave";

@@ -35,13 +35,24 @@ namespace WinCddbM.Tests
 				cId3v1Info dialog = ShowTag(child);
 				Assert.Equal(new[] { "One", "Band", "Tones", "1999", "1" }, new[] { "tbTitle", "tbArtist", "tbAlbum", "tbYear", "tbTrack" }.Select(t => Field<Control>(dialog, t).Text));
 				Field<TextBox>(dialog, "tbComment").Text = "Saved";
-				Field<Control>(dialog, "tbTrack").Text = "x";
+				// A track that is no number from 0 to 255 is told and writes nothing.
+				byte[] before = File.ReadAllBytes(strMp3);
+				bool bMessage = false;
+				OnForm(m => m.GetType().Name == "MessageBoxForm", m => { bMessage = true; m.Close(); });
+				Field<TextBox>(dialog, "tbTrack").Text = "x";
+				Field<Button>(dialog, "btnSave").PerformClick();
+				Assert.True(bMessage);
+				Assert.False(dialog.IsDisposed);
+				Assert.Equal(before, File.ReadAllBytes(strMp3));
+
+				Field<TextBox>(dialog, "tbTrack").Text = "9";
+				Field<TextBox>(dialog, "tbGenre").Text = "12";
 				Field<Button>(dialog, "btnSave").PerformClick();
 				Id3v1Info tag = new Id3v1Info();
 				tag.Read(strMp3);
 				Assert.True(tag.HaveTag);
 				Assert.Equal(new[] { "One", "Band", "Tones", "1999", "Saved" }, new[] { tag.Title, tag.Artist, tag.Album, tag.Year, tag.Comment });
-				Assert.Equal(1, tag.TrackNumber);
+				Assert.Equal(new byte[] { 9, 12 }, new[] { tag.TrackNumber, tag.Genre });
 				// No other tag is added before the audio.
 				Assert.Equal(0xFF, File.ReadAllBytes(strMp3)[0]);
 
