@@ -268,13 +268,11 @@ namespace WinCddbM
                 string strMessage = "";
 
                 // This check runs on every refresh of the controls, including each selection
-                // change. Each call that finds the database unavailable posts the message and then
-                // sleeps 6000 ms on the UI thread.
+                // change. Each call that finds the database unavailable posts the message.
                 menuSaveDatabase.Enabled = btnSaveDatabase.Enabled = Options.Options.IsCddbDatabaseExisting(ref strMessage);
                 if(menuSaveDatabase.Enabled == false)
                 {
                     FireMessage(this, strMessage, true);
-                    Thread.Sleep(6000);
                 }
             }
 		}
@@ -285,7 +283,7 @@ namespace WinCddbM
 			
 			foreach(Form fm in arFormArray)
 			{
-				if(Name.Equals("MdiChild1") == true && notification.Item1 == fm.Text)
+				if(fm.Name.Equals("MdiChild1") == true && notification.Item1 == ((MdiChild1)fm).MdiFilename)
 				{
 					fm.Activate();
 					return false;
@@ -317,7 +315,7 @@ namespace WinCddbM
 			bOkay = Options.Options.CddbExecSQL(strSQL, ref nID, ref strExceptionMessage);
 
 			DialogResult dlgResult = DialogResult.No;
-			if(bOkay == true && nID != 0)
+			if(bOkay == false || nID != 0)
 			{
 				if(bOkay == true)
 				{
@@ -585,7 +583,7 @@ namespace WinCddbM
 				{
 					bRefresh = m_cdDrive.Refresh();
 					nTracks = m_cdDrive.GetNumTracks();
-					nAudioTracks = m_cdDrive.GetNumTracks();
+					nAudioTracks = m_cdDrive.GetNumAudioTracks();
 					Options.Options.writeTrace(4, " bRefresh = " + bRefresh.ToString() + " nTracks = " + nTracks.ToString() + " nAudioTracks = " + nAudioTracks.ToString());
 				}
 

@@ -199,15 +199,15 @@ namespace WinCddbM
         #region EventHandlers of Menus
 
         /// <summary>
-        /// If an MDI child already has the folder as its caption, that child is activated and false
-        /// is returned without loading. Otherwise the folder is loaded.
+        /// If a folder window already holds the folder, that child is activated and false is
+        /// returned without loading. Otherwise the folder is loaded.
         /// </summary>
         internal bool menuOeffnen_Click(String strFolder)
         {
             Form[] childForms = MdiParent.MdiChildren;
             foreach (Form childForm in childForms)
             {
-                if ((this.Name.Equals("MdiChild2") == true) && (strFolder == childForm.Text))
+                if ((childForm.Name.Equals("MdiChild2") == true) && (strFolder == ((MdiChild2)childForm).MdiFilename))
                 {
                     childForm.Activate();
                     return false;

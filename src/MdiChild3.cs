@@ -71,14 +71,15 @@ namespace WinCddbM
 		{
 			int nPages = tabControl1.TabPages.Count;
 			string strWhere = "";
+			System.Collections.ArrayList alValues = new System.Collections.ArrayList();
 			for(int i = 0; i < nPages; i++)
-				strWhere += ((MdiChild3Search)tabControl1.TabPages[i].Controls[0]).getSQLWhereClause(i + 1, nPages);
+				strWhere += ((MdiChild3Search)tabControl1.TabPages[i].Controls[0]).getSQLWhereClause(i + 1, nPages, alValues);
 			string strSQL = "SELECT * FROM CD INNER JOIN Song ON CD.CD_Id = Song.CD_Id WHERE " + strWhere + " ORDER BY CD.CD_Id ASC, Song.Song_Id ASC;";
 
 			string strMessage = "";
 			Recordset adRS = null;
 			lvSearch.Items.Clear();
-			if(Options.Options.CddbExecSQL(strSQL, ref adRS, ref strMessage))
+			if(Options.Options.CddbExecSQL(strSQL, ref adRS, ref strMessage, alValues.ToArray()))
 			{
 				for(adRS.MoveFirst(); !adRS.EOF; adRS.MoveNext())
 				{

@@ -113,15 +113,43 @@ namespace WinCddbM
 		private void cTabPageDeselected()
 		{}
 		
-		#region public function: getSQLWhereClause(int nTabPageValue, int nMaxTabPages)
-		public string getSQLWhereClause(int nTabPageValue, int nMaxTabPages)
+		#region public function: getSQLWhereClause(int nTabPageValue, int nMaxTabPages, ArrayList alValues)
+		public string getSQLWhereClause(int nTabPageValue, int nMaxTabPages, ArrayList alValues)
 		{
 			//
 			// Create a sql where clause from all actives components in this TabPage.
+			// The values of its "?" are added to alValues, in their order.
 			//
 			string strWhere = "";
 			
 			strWhere += getSQLWhereClauseNot();
+
+			// The condition on a field: LIKE or a comparison, with the values of its "?".
+			string strCondition = "";
+			ArrayList alCondition = new ArrayList();
+
+			// add the part "LIKE %*%"
+			if (tb1.Enabled) 
+				strCondition += getSQLWhereClauseLike(alCondition);
+
+			if (tb3.Enabled && rbBetween.Checked)
+			{
+				strCondition += " BETWEEN ? AND ? ";
+				alCondition.Add(tb2.Text);
+				alCondition.Add(tb3.Text);
+			}
+			
+			if (tb2.Enabled)
+			{
+				if (rbEqual.Checked)
+					strCondition += " = ? ";
+				if (rbLower.Checked)
+					strCondition += " < ? ";
+				if (rbGreater.Checked)
+					strCondition += " > ? ";
+				if (rbEqual.Checked || rbLower.Checked || rbGreater.Checked)
+					alCondition.Add(tb2.Text);
+			}
 
 			if (cb1.SelectedIndex == 0)
 			{
@@ -130,16 +158,16 @@ namespace WinCddbM
 				int i = 0;
 				foreach (string strFieldName in c_FieldNames)
 				{
-					i++;
-
 					if (strFieldName == m_fieldNames[0])
 						// Ignore this field.
 						continue;
 
-					strWhere += strFieldName + getSQLWhereClauseLike();
+					i++;
+					strWhere += strFieldName + strCondition;
+					alValues.AddRange(alCondition);
 					
-					// Add the Junction too, if were are not at the end.
-					if (i != c_FieldNames.Count)
+					// Add the Junction too, if were are not at the end ("all" is not counted).
+					if (i != c_FieldNames.Count - 1)
 					{	
 						strWhere += cbNot.Checked ? " AND " : " OR ";
 						strWhere += getSQLWhereClauseNot();
@@ -155,22 +183,8 @@ namespace WinCddbM
 			if (cb1.SelectedIndex != -1)
 				strWhere += m_htDatabaseFieldNames[cb1.SelectedItem];
 
-			// add the part "LIKE %*%"
-			if (tb1.Enabled) 
-				strWhere += getSQLWhereClauseLike();
-
-			if (tb3.Enabled && rbBetween.Checked)
-					strWhere += " BETWEEN " + tb2.Text + " AND " + tb3.Text + " ";
-			
-			if (tb2.Enabled)
-			{
-				if (rbEqual.Checked)
-					strWhere += " = " + tb2.Text + " ";
-				if (rbLower.Checked)
-					strWhere += " < " + tb2.Text + " ";
-				if (rbGreater.Checked)
-					strWhere += " > " + tb2.Text + " ";
-			}
+			strWhere += strCondition;
+			alValues.AddRange(alCondition);
 
 			// Add the Junction too.
 			strWhere = "(" + strWhere + ")" + getSQLWhereClauseJunction(nTabPageValue, nMaxTabPages);
@@ -189,22 +203,29 @@ namespace WinCddbM
 			
 			return strQuery;
 		}
-		public string getSQLWhereClauseLike()
+		public string getSQLWhereClauseLike(ArrayList alValues)
 		{
 			//
-			// Rückgabe: SQL WHERE Clause für LIKE.
+			// Rückgabe: SQL WHERE Clause für LIKE, ihr Muster in alValues.
 			//
 			string strQuery = "";
-			string strText = tb1.Text.Replace("\"", "\"\"");
+			string strText = tb1.Text;
+			string strPattern = null;
 
 			if (rbPart.Checked)
-				strQuery += " LIKE \"%" + strText + "%\" ";
+				strPattern = "%" + strText + "%";
 			if (rbCompl.Checked)
-				strQuery += " LIKE \"" + strText + "\" ";
+				strPattern = strText;
 			if (rbBegin.Checked)
-				strQuery += " LIKE \"" + strText + "%\" ";
+				strPattern = strText + "%";
 			if (rbEnd.Checked)
-				strQuery += " LIKE \"%" + strText + "\" ";
+				strPattern = "%" + strText;
+
+			if (strPattern != null)
+			{
+				strQuery += " LIKE ? ";
+				alValues.Add(strPattern);
+			}
 			
 			return strQuery;
 		}

@@ -84,14 +84,17 @@ namespace Options
 			return true;
 		}
 
-		public static bool CddbExecSQL(string strSQL, ref Recordset adRS, ref string strMessage)
+		/// <summary>
+		/// Runs the statement; aValues are the values of its "?" parameters, in their order.
+		/// </summary>
+		public static bool CddbExecSQL(string strSQL, ref Recordset adRS, ref string strMessage, params object[] aValues)
 		{
 			writeTrace(3, strSQL);
 			if(!OpenCddbDatabase(ref strMessage)) return false;
 			try
 			{
 				adRS = new Recordset();
-				adRS.Open(strSQL, m_adConnection);
+				adRS.Open(strSQL, m_adConnection, aValues);
 				return true;
 			}
 			catch(Exception ex)

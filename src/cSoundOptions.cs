@@ -34,14 +34,15 @@ namespace WinCddbM
 
         /// <summary>
         /// Fields are in the order of the Win32 MSG record, because PeekMessage fills them by
-        /// position; reordering them corrupts every message.
+        /// position; reordering them corrupts every message. Handle, wParam and lParam have the
+        /// size of a pointer, as in a 64-bit process.
         /// </summary>
         private struct MSG
         {
-            public int hwnd;
+            public IntPtr hwnd;
             public int message;
-            public int wParam; 
-            public int lParam;
+            public IntPtr wParam; 
+            public IntPtr lParam;
             public int time;
             public POINTAPI pt;
         };
@@ -57,7 +58,7 @@ namespace WinCddbM
         }
 
         [DllImport("user32.dll", SetLastError = true)]
-        private static extern bool PeekMessage(ref MSG lpMsg, int hwnd,
+        private static extern bool PeekMessage(ref MSG lpMsg, IntPtr hwnd,
             int wMsgFilterMin, int wMsgFilterMax, PeekMessageOption wRemoveMsg);
 
         [DllImport("user32.dll", SetLastError = true)]
@@ -65,6 +66,9 @@ namespace WinCddbM
 
         [DllImport("user32.dll", SetLastError = true)]
         private static extern int DispatchMessage(ref MSG lpMsg);
+
+        [DllImport("user32.dll")]
+        private static extern void PostQuitMessage(int nExitCode);
 
         private static int WM_QUIT = 0x0012;
         //
@@ -358,12 +362,13 @@ namespace WinCddbM
                 while (!m_bDone)
                 {
                     try {
-                    while (PeekMessage(ref msg, 0, 0, 0, PeekMessageOption.PM_REMOVE))
+                    while (PeekMessage(ref msg, IntPtr.Zero, 0, 0, PeekMessageOption.PM_REMOVE))
                     {
                         // Close raises FormClosing, which sets m_bDone, so the outer loop ends on
-                        // its next check.
+                        // its next check. The quit request is posted again for the main loop.
                         if (msg.message == WM_QUIT)
                         {
+                            PostQuitMessage((int)msg.wParam);
                             Close();
                             break;
                         }
@@ -420,14 +425,14 @@ namespace WinCddbM
                 m_cdDevice.Tick();
                 tbProgress.Maximum = m_cdDevice.TrackDurationSeconds;
                 // CD values are already in seconds. The media player values below are milliseconds
-                // divided by 1000.
-                tbProgress.Value = m_cdDevice.TrackPositionSeconds;
+                // divided by 1000. Both are clamped, as a Value above Maximum makes the TrackBar throw.
+                tbProgress.Value = Math.Min(m_cdDevice.TrackPositionSeconds, m_cdDevice.TrackDurationSeconds);
                 label0.Text = m_cdDevice.TrackPosition;
             }
             if (m_MediaPlayer.Opened & m_MediaPlayer.Playing)
             {
                 tbProgress.Maximum = (int)(m_MediaPlayer.AudioLength / 1000);
-                tbProgress.Value = (int)(m_MediaPlayer.CurrentPosition / 1000);
+                tbProgress.Value = (int)(Math.Min(m_MediaPlayer.CurrentPosition, m_MediaPlayer.AudioLength) / 1000);
                 // GetTime is given seconds here, the same unit as the slider.
                 label0.Text = m_MediaPlayer.GetTime((long)(m_MediaPlayer.CurrentPosition / 1000));
             }

@@ -66,16 +66,21 @@ namespace ADODB
 		internal int m_nPosition;
 
 		/// <summary>
-		/// Runs the statement; one that gives rows leaves the recordset open on its first row.
+		/// Runs the statement with the values of its "?" parameters; one that gives rows leaves the
+		/// recordset open on its first row.
 		/// </summary>
-		public void Open(string strSource, Connection adConnection)
+		public void Open(string strSource, Connection adConnection, params object[] aValues)
 		{
 			using(OdbcCommand command = new OdbcCommand(strSource, adConnection.m_Connection))
-			using(OdbcDataReader reader = command.ExecuteReader())
 			{
-				if(reader.FieldCount == 0) return;
-				m_Table = new DataTable();
-				m_Table.Load(reader);
+				foreach(object value in aValues)
+					command.Parameters.AddWithValue("?", value);
+				using(OdbcDataReader reader = command.ExecuteReader())
+				{
+					if(reader.FieldCount == 0) return;
+					m_Table = new DataTable();
+					m_Table.Load(reader);
+				}
 			}
 		}
 

@@ -23,7 +23,7 @@ namespace WinCddbM
 		public string Title = "", Performer = "", AudioFile;
 		public List<int> Starts = new List<int>();
 		public List<string> Titles = new List<string>(), Performers = new List<string>();
-		public int TotalFrames;
+		public int TotalFrames, AudioTracks;
 
 		public static string[] Drives()
 		{
@@ -49,7 +49,7 @@ namespace WinCddbM
 					case "FILE": cue.AudioFile = Path.Combine(Path.GetDirectoryName(strCue), strValue); break;
 					case "TITLE": if(bTrack) cue.Titles[cue.Titles.Count - 1] = strValue; else cue.Title = strValue; break;
 					case "PERFORMER": if(bTrack) cue.Performers[cue.Performers.Count - 1] = strValue; else cue.Performer = strValue; break;
-					case "TRACK": cue.Titles.Add(""); cue.Performers.Add(""); cue.Starts.Add(-1); break;
+					case "TRACK": cue.Titles.Add(""); cue.Performers.Add(""); cue.Starts.Add(-1); if(m.Groups[4].Value == "AUDIO") cue.AudioTracks++; break;
 					case "INDEX":
 						if(strValue != "01") break;
 						string[] msf = m.Groups[4].Value.Split(':');
@@ -164,6 +164,14 @@ namespace WinCddbM
 		public int GetNumTracks()
 		{
 			return m_Cue == null ? 0 : m_Cue.Starts.Count;
+		}
+
+		/// <summary>
+		/// The tracks of type AUDIO.
+		/// </summary>
+		public int GetNumAudioTracks()
+		{
+			return m_Cue == null ? 0 : m_Cue.AudioTracks;
 		}
 
 		public void ReadCDText(int nTracks, ref string strAlbum, ref string strArtist, ref string[] strSongs, ref string[] strArtists)

@@ -29,6 +29,9 @@ namespace WinCddbM.Tests
 				Assert.Equal("1999", Field<Label>(child, "DByear").Text);
 				Assert.Equal("DB Three", Cell(Field<ListView>(child, "lvDBSongs"), 2, 1));
 				Assert.EndsWith("(1)", child.Text);
+				// The same drive again brings its window to the front.
+				Assert.Same(child, LoadCD(parent));
+				Assert.Single(parent.MdiChildren.OfType<MdiChild1>());
 			}
 		}
 
@@ -52,6 +55,7 @@ namespace WinCddbM.Tests
 				Assert.Equal("Other Tones", Field<Label>(child, "DBalbum").Text);
 
 				bool bMessage = false;
+				child.Close();
 				OnForm(f => f is cSelectDisc, f =>
 				{
 					OnForm(m => m.GetType().Name == "MessageBoxForm", m => { bMessage = true; m.Close(); });
@@ -63,6 +67,7 @@ namespace WinCddbM.Tests
 				Assert.Equal("One", Cell(Field<ListView>(child, "lvCDSongs"), 0, 3));
 
 				// OK with no line chosen loads the disc without FreeDB data too.
+				child.Close();
 				OnForm(f => f is cSelectDisc, f => Field<Button>(f, "btnOkay").PerformClick());
 				child = LoadCD(parent);
 				Assert.Equal("", Field<Label>(child, "DBalbum").Text);

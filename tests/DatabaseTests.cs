@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -100,7 +101,11 @@ namespace WinCddbM.Tests
 			Options.Options.Settings["ConnectionString"] = "Driver={MariaDB Unicode};Server=127.0.0.1;Port=1;Database=cddb;User=cddb;Password=cddb;";
 			using(MdiParent parent = StartMainWindow())
 			{
+				Stopwatch watch = Stopwatch.StartNew();
 				MdiChild1 child = LoadCD(parent);
+				Select(child, "lvCDSongs", 0);
+				// Each refresh of the controls asks again, without waiting.
+				Assert.InRange(watch.Elapsed.TotalSeconds, 0, 5);
 				Assert.False(Field<ToolStripButton>(child, "btnSaveDatabase").Enabled);
 				Assert.False(Field<ToolStripMenuItem>(child, "menuSaveDatabase").Enabled);
 			}
@@ -151,6 +156,13 @@ namespace WinCddbM.Tests
 				Assert.Empty(Search(search));
 				Page(search, 0, 0, "rbPart", "Thr");
 				Assert.Equal(new[] { "DB Three" }, Search(search));
+				// A number is a value, not SQL; all fields take a comparison too.
+				Page(search, 0, 4, "rbEqual", "2000 OR 1=1");
+				Assert.Empty(Search(search));
+				Page(search, 0, 0, "rbEqual", "Band");
+				Assert.Equal(3, Search(search).Length);
+				Page(search, 0, 0, "rbEqual", "2000");
+				Assert.Empty(Search(search));
 
 				Page(search, 0, 4, "rbEqual", "1999", "rbAnd");
 				Assert.Equal(2, Field<TabControl>(search, "tabControl1").TabCount);

@@ -38,9 +38,13 @@ namespace WinCddbM.Tests
 			string strFolder = Folder();
 			using(MdiParent parent = StartMainWindow())
 			{
-				ListView lv = Field<ListView>(OpenFolder(parent, strFolder), "lvDISongs");
+				MdiChild2 child = OpenFolder(parent, strFolder);
+				ListView lv = Field<ListView>(child, "lvDISongs");
 				Assert.Equal(new[] { "a True True 100  B 1.95 KB", "b True False 300  B ", "c False True  400  B" },
 					lv.Items.Cast<ListViewItem>().Select(i => string.Join(" ", new[] { 3, 1, 2, 4, 5 }.Select(n => i.SubItems[n].Text))));
+				// The same folder again brings its window to the front.
+				Assert.Same(child, OpenFolder(parent, strFolder));
+				Assert.Single(parent.MdiChildren.OfType<MdiChild2>());
 			}
 		}
 
