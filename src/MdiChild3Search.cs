@@ -14,24 +14,24 @@ namespace WinCddbM
 	{
 		public delegate void MessageHandler(object sender, string strMessage, bool bError, params bool[] bNonRemovable);
 		
-		MessageHandler aa;
+		MessageHandler m_OnMessage;
 		
 		public event MessageHandler OnMessage
 		{
 			add
 			{
-				aa += new MessageHandler(value);
+				m_OnMessage += new MessageHandler(value);
 			} 
 			remove
 			{
-				aa -= new MessageHandler(value);
+				m_OnMessage -= new MessageHandler(value);
 			}
 		}
 		
 		void FireMessage(object sender, string strMessage, bool bError, params bool[] bNonRemovable)
 		{
-			if (aa != null)
-				aa(sender, strMessage, bError);
+			if (m_OnMessage != null)
+				m_OnMessage(sender, strMessage, bError);
 		}
 		void FireMessage(string strMessage, bool bError, params bool[] bNonRemovable)
 		{
