@@ -490,7 +490,7 @@ namespace WinCddbM
 
 		private DialogResult selectDuplicateRecordsFromRS(Recordset adRS)
 		{
-			cStoredSong cmdiffStoreSong = new cStoredSong();
+			cStoredSong storedSongDlg = new cStoredSong();
 			// An empty result returns Abort before the wait cursor is set, so no cursor needs to
 			// be reset.
 			if(adRS.RecordCount == 0) {
@@ -501,11 +501,11 @@ namespace WinCddbM
 			
 			// A Label treats '&' as a mnemonic prefix, so it is doubled to show a literal
 			// ampersand.
-			cmdiffStoreSong.DBartist.Text = adRS.Fields["Artist"].Value.ToString().Replace("&", "&&");
-			cmdiffStoreSong.DBalbum.Text  = adRS.Fields["Album"].Value.ToString().Replace("&", "&&");
-			cmdiffStoreSong.DBgenre.Text  = adRS.Fields["Genre"].Value.ToString().Replace("&", "&&");
-			cmdiffStoreSong.DByear.Text   = adRS.Fields["Year"].Value.ToString().Replace("&", "&&");
-			cmdiffStoreSong.DBcount.Text  = adRS.Fields["Tracks"].Value.ToString().Replace("&", "&&");
+			storedSongDlg.DBartist.Text = adRS.Fields["Artist"].Value.ToString().Replace("&", "&&");
+			storedSongDlg.DBalbum.Text  = adRS.Fields["Album"].Value.ToString().Replace("&", "&&");
+			storedSongDlg.DBgenre.Text  = adRS.Fields["Genre"].Value.ToString().Replace("&", "&&");
+			storedSongDlg.DByear.Text   = adRS.Fields["Year"].Value.ToString().Replace("&", "&&");
+			storedSongDlg.DBcount.Text  = adRS.Fields["Tracks"].Value.ToString().Replace("&", "&&");
 
 			string strHeader = "";
 			string strSongTime = "";
@@ -515,10 +515,10 @@ namespace WinCddbM
 			int nSongs = -1;
 
 			strHeader = Resourcen.strHeaderSong;
-			cmdiffStoreSong.lvSearch.Columns.Add(strHeader);
+			storedSongDlg.lvSearch.Columns.Add(strHeader);
 
 			strHeader = Resourcen.strHeaderSongTime;
-			cmdiffStoreSong.lvSearch.Columns.Add(strHeader);
+			storedSongDlg.lvSearch.Columns.Add(strHeader);
 
 			adRS.MoveFirst();
 			while(!adRS.EOF)
@@ -528,17 +528,17 @@ namespace WinCddbM
 				ListViewItem lviRSSongItem = new ListViewItem(adRS.Fields["Song"].Value.ToString());
 				strSongTime = m_cdDevice.GetTime(Convert.ToInt64(adRS.Fields["SongTime"].Value));
 				lviRSSongItem.SubItems.Add(strSongTime);
-				cmdiffStoreSong.lvSearch.Items.Add(lviRSSongItem);
+				storedSongDlg.lvSearch.Items.Add(lviRSSongItem);
 
 				adRS.MoveNext();
 			}
 
-			cmdiffStoreSong.lvSearch.AutoResizeColumn(0, ColumnHeaderAutoResizeStyle.ColumnContent);
-			cmdiffStoreSong.lvSearch.AutoResizeColumn(1, ColumnHeaderAutoResizeStyle.ColumnContent);
-			int nRowHeight = cmdiffStoreSong.lvSearch.Items[0].Font.Height;
+			storedSongDlg.lvSearch.AutoResizeColumn(0, ColumnHeaderAutoResizeStyle.ColumnContent);
+			storedSongDlg.lvSearch.AutoResizeColumn(1, ColumnHeaderAutoResizeStyle.ColumnContent);
+			int nRowHeight = storedSongDlg.lvSearch.Items[0].Font.Height;
 
-			cmdiffStoreSong.Size = new Size(cmdiffStoreSong.Size.Width, 262 + (nRowHeight + 2)*nSongs);
-			DialogResult dlgResult = cmdiffStoreSong.ShowDialog();
+			storedSongDlg.Size = new Size(storedSongDlg.Size.Width, 262 + (nRowHeight + 2)*nSongs);
+			DialogResult dlgResult = storedSongDlg.ShowDialog();
 			FireWaitCursor(false);
 
 			return dlgResult;
@@ -783,8 +783,8 @@ namespace WinCddbM
             // returns false.
             if(messages == "210" || messages == "211")
 			{
-				cSelectDisc cdiffSelectDisc = new cSelectDisc(resultCol);
-				DialogResult dlgResult = cdiffSelectDisc.ShowDialog();
+				cSelectDisc selectDiscDlg = new cSelectDisc(resultCol);
+				DialogResult dlgResult = selectDiscDlg.ShowDialog();
 
 				if(dlgResult == DialogResult.Cancel)
 				{
@@ -792,7 +792,7 @@ namespace WinCddbM
 					return false;
 				}
 
-				result = cdiffSelectDisc.SelectedQueryResult;
+				result = selectDiscDlg.SelectedQueryResult;
 			}
 			else if(messages != "200")
 			{
@@ -1517,9 +1517,9 @@ namespace WinCddbM
 
 		private void menuBearbeitenMp3ID3Anzeigen_Click(int nTrack, string strFilename)
 		{
-			cId3v1Info cmdiffID3InfoDlg = new cId3v1Info(strFilename);
-			BuildId3v1Tags(nTrack, cmdiffID3InfoDlg.Id3v1, m_strCDsongs[nTrack - 1], m_strCDalbum, m_strCDartists[nTrack - 1], m_strDBsongs[nTrack - 1], m_strDBalbum, m_strDBartists[nTrack - 1]);
-			cmdiffID3InfoDlg.Show();
+			cId3v1Info id3InfoDlg = new cId3v1Info(strFilename);
+			BuildId3v1Tags(nTrack, id3InfoDlg.Id3v1, m_strCDsongs[nTrack - 1], m_strCDalbum, m_strCDartists[nTrack - 1], m_strDBsongs[nTrack - 1], m_strDBalbum, m_strDBartists[nTrack - 1]);
+			id3InfoDlg.Show();
 		}
 
 		private void BuildId3v1Tags(int nTrack, Id3v1Info Id3v1, string strCDtitle, string strCDalbum, string strCDartist, string strDBsong, string strDBalbum, string strDBartist)
@@ -2027,16 +2027,16 @@ namespace WinCddbM
 
 		private int ReadSplitter3SizeFromRegistry()
 		{
-            int nSlitter = ClientSize.Width / 2;
+            int nSplitter = ClientSize.Width / 2;
 			RegistryKey rk = Registry.CurrentUser.OpenSubKey(getRegistryKey);
 			if(rk != null)
 			{
 				// The cast expects a DWORD value, which is what SaveSplitter3SizeToRegistry always
 				// writes. Without the key or value, the splitter starts at half the client width.
-				nSlitter = (int)rk.GetValue(m_cstrWindowSplit, nSlitter);
+				nSplitter = (int)rk.GetValue(m_cstrWindowSplit, nSplitter);
 				rk.Close();
 			}
-			return nSlitter;
+			return nSplitter;
 		}
 
 		private void SaveSplitter3SizeToRegistry(int nSplitter)
