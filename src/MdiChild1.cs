@@ -941,10 +941,10 @@ namespace WinCddbM
 			if(Options.Options.Button2() && strDBartist != null) strArtist = strDBartist;
 			if(Options.Options.Button3()) { if(strCDartist != "" && strCDartist != null) strArtist = strCDartist; else strArtist = strDBartist; }
 
-			string strSong1 = "";
-			if(Options.Options.Button1() && strCDsong != null) strSong1 = strCDsong;
-			if(Options.Options.Button2() && strDBsong != null) strSong1 = strDBsong;
-			if(Options.Options.Button3()) { if(strCDsong != "" && strCDsong != null) strSong1 = strCDsong; else strSong1 = strDBsong; }
+			string strSong = "";
+			if(Options.Options.Button1() && strCDsong != null) strSong = strCDsong;
+			if(Options.Options.Button2() && strDBsong != null) strSong = strDBsong;
+			if(Options.Options.Button3()) { if(strCDsong != "" && strCDsong != null) strSong = strCDsong; else strSong = strDBsong; }
 
 
 			Options.Options.writeTrace(4, "strCDalbum = " + strCDalbum + " strCDartist = " + strCDartist + " strCDsong = " + strCDsong);
@@ -973,9 +973,9 @@ namespace WinCddbM
                 if (strMask == "%A"){
                     strFilename = strFilename + BuildFilenameReplaceUserChar(strArtist, strCharsOrig, strCharsRepl); }// artist
                 if (strMask == "%T"){
-                    strFilename = strFilename + BuildFilenameReplaceUserChar(strSong1, strCharsOrig, strCharsRepl); } // song title
+                    strFilename = strFilename + BuildFilenameReplaceUserChar(strSong, strCharsOrig, strCharsRepl); } // song title
                 // "%\" is the only way a folder separator can enter the name, because field values
-                // pass through BuildFilenameReplaceChar1, which turns '\' and '/' into '_'. Before
+                // pass through BuildFilenameReplaceReservedChar, which turns '\' and '/' into '_'. Before
                 // writing, the rip and encode handlers create each folder level under MusicPath.
                 if (strMask == "%\\"){
                     strFilename = strFilename + "\\"; }                                                               // slash
@@ -1026,13 +1026,13 @@ namespace WinCddbM
 					char charRepl = Convert.ToChar(strCharsRepl[i]);
 					strName = strName.Replace(charOrig, charRepl);
 				}
-				strName = BuildFilenameReplaceChar1(strName);
+				strName = BuildFilenameReplaceReservedChar(strName);
 			}
 
 			return strName;
 		}
 
-		private static string BuildFilenameReplaceChar1(string strName)
+		private static string BuildFilenameReplaceReservedChar(string strName)
 		{
 			if(strName != null)
 			{
@@ -1570,8 +1570,8 @@ namespace WinCddbM
 			ListViewItem.ListViewSubItemCollection lvsiSubItems = lviItem.SubItems;
 			ListViewItem.ListViewSubItem lvsiSubItem = lvsiSubItems[6];
 
-			string strTooltip1 = Resourcen.strHeaderSongTime + ":\t" + lvsiSubItem.Text;
-			string strTooltip0 = "";
+			string strTooltipTime = Resourcen.strHeaderSongTime + ":\t" + lvsiSubItem.Text;
+			string strTooltipSong = "";
 
 			if(lvDBSongs.Items.Count > 0)
 			{
@@ -1585,13 +1585,13 @@ namespace WinCddbM
 
 				if(Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName.ToLower() != "en")
 				{
-					strTooltip0 = Resourcen.strHeaderSong + ":\t\t" + dbSubItemSong.Text + "\r\n"
+					strTooltipSong = Resourcen.strHeaderSong + ":\t\t" + dbSubItemSong.Text + "\r\n"
 								+ Resourcen.strHeaderArtist + ":\t" + dbSubItemArtist.Text + "\r\n"
 								+ Resourcen.strHeaderAlbum + ":\t\t" + dbSubItemAlbum.Text + "\r\n";
 				}
 				else
 				{
-					strTooltip0 = Resourcen.strHeaderSong + ":\t\t" + dbSubItemSong.Text + "\r\n"
+					strTooltipSong = Resourcen.strHeaderSong + ":\t\t" + dbSubItemSong.Text + "\r\n"
 								+ Resourcen.strHeaderArtist + ":\t\t" + dbSubItemArtist.Text + "\r\n"
 								+ Resourcen.strHeaderAlbum + ":\t\t" + dbSubItemAlbum.Text + "\r\n";
 				}
@@ -1606,19 +1606,19 @@ namespace WinCddbM
 
 				if(Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName.ToLower() != "en")
 				{
-					strTooltip0 = Resourcen.strHeaderSong + ":\t\t" + cdSubItemSong.Text + "\r\n"
+					strTooltipSong = Resourcen.strHeaderSong + ":\t\t" + cdSubItemSong.Text + "\r\n"
 								+ Resourcen.strHeaderArtist + ":\t" + cdSubItemArtist.Text + "\r\n"
 								+ Resourcen.strHeaderAlbum + ":\t\t" + cdSubItemAlbum.Text + "\r\n";
 				}
 				else
 				{
-					strTooltip0 = Resourcen.strHeaderSong + ":\t\t" + cdSubItemSong.Text + "\r\n"
+					strTooltipSong = Resourcen.strHeaderSong + ":\t\t" + cdSubItemSong.Text + "\r\n"
 								+ Resourcen.strHeaderArtist + ":\t\t" + cdSubItemArtist.Text + "\r\n"
 								+ Resourcen.strHeaderAlbum + ":\t\t" + cdSubItemAlbum.Text + "\r\n";
 				}
 			}
 
-			lviItem.ToolTipText = strTooltip0 + strTooltip1;
+			lviItem.ToolTipText = strTooltipSong + strTooltipTime;
 		}
 
 		private void lvCDSongs_MouseMove(object sender, MouseEventArgs e)
@@ -1764,10 +1764,10 @@ namespace WinCddbM
 				}
 			}
 
-			Point Point = new Point(e.X, e.Y);
-			Point = lvCDSongs.PointToScreen(Point);
-			Point.X += 10;
-			contextMenuStrip1.Show(Point);
+			Point point = new Point(e.X, e.Y);
+			point = lvCDSongs.PointToScreen(point);
+			point.X += 10;
+			contextMenuStrip1.Show(point);
 		}
 
 		private void menuStop_Click(object sender, System.EventArgs e)
@@ -1969,18 +1969,18 @@ namespace WinCddbM
 				// Status images are centred in the column. Bounds at X 40 and 60 pixels wide with
 				// a 16-pixel image give 40 + (60 - 16) / 2 = 62. The width is always taken from
 				// image 2, so images 3 and 6 must have the same width.
-				int c = e.Bounds.X + (e.Bounds.Width - m_cMdiParent.imageList1.Images[2].Width)/2;
+				int nXpos = e.Bounds.X + (e.Bounds.Width - m_cMdiParent.imageList1.Images[2].Width)/2;
 				if(e.SubItem.Text == false.ToString())
 				{
-			        e.Graphics.DrawImage( m_cMdiParent.imageList1.Images[2],c,e.Bounds.Y,m_cMdiParent.imageList1.Images[2].Width,m_cMdiParent.imageList1.Images[2].Height);
+			        e.Graphics.DrawImage( m_cMdiParent.imageList1.Images[2],nXpos,e.Bounds.Y,m_cMdiParent.imageList1.Images[2].Width,m_cMdiParent.imageList1.Images[2].Height);
 				}
 				else if(e.SubItem.Text == true.ToString())
 				{
-					e.Graphics.DrawImage( m_cMdiParent.imageList1.Images[3],c,e.Bounds.Y,m_cMdiParent.imageList1.Images[3].Width,m_cMdiParent.imageList1.Images[3].Height);
+					e.Graphics.DrawImage( m_cMdiParent.imageList1.Images[3],nXpos,e.Bounds.Y,m_cMdiParent.imageList1.Images[3].Width,m_cMdiParent.imageList1.Images[3].Height);
 				}
 				else if (e.SubItem.Text == Resourcen.strHeaderWavSize)
 				{
-                    e.Graphics.DrawImage(m_cMdiParent.imageList1.Images[6], c, e.Bounds.Y, m_cMdiParent.imageList1.Images[6].Width, m_cMdiParent.imageList1.Images[3].Height);
+                    e.Graphics.DrawImage(m_cMdiParent.imageList1.Images[6], nXpos, e.Bounds.Y, m_cMdiParent.imageList1.Images[6].Width, m_cMdiParent.imageList1.Images[3].Height);
                 }
 			}
 		}
