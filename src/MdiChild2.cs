@@ -28,12 +28,12 @@ namespace WinCddbM
         /// <summary>
         /// Sorted; row number minus one indexes it.
         /// </summary>
-        private FileInfo[] m_strDIRsongs;  // array of found files within data directory
+        private FileInfo[] m_fiDIRsongs;  // array of found files within data directory
         /// <summary>
         /// The name findFilesMatch compares against, because a Predicate takes only one argument.
         /// It must be set before each Array.Find.
         /// </summary>
-        private FileInfo m_strFile;
+        private FileInfo m_fiFile;
         private Brush brushHighlight; // This brush is used instead of SystemBrushes.Highlight since it doesn't become too light when selected and not in edit mode.
         private Brush brushControl; // This brush is used instead of SystemBrushes.Control since it is lighter and there is bold border too.
         private MdiParent m_cMdiParent;
@@ -143,15 +143,15 @@ namespace WinCddbM
             {
                 ListViewItem item = selectedItems[0];
                 ListViewItem.ListViewSubItemCollection subItems = item.SubItems;
-                ListViewItem.ListViewSubItem subItem = subItems[1];
+                ListViewItem.ListViewSubItem subItemWavExist = subItems[1];
                 // true.ToString() is "True", the form in which the list stores its flags.
-                if (subItem.Text == true.ToString())
+                if (subItemWavExist.Text == true.ToString())
                 {
                     this.menuBearbeitenWavAbspielen.Enabled = (this.menuBearbeitenMp3Abspielen.Checked == false);
                     this.btnBearbeitenWavAbspielen.Enabled = (this.btnBearbeitenMp3Abspielen.Checked == false);
                 }
-                ListViewItem.ListViewSubItem subItem1 = subItems[2];
-                if (subItem1.Text == true.ToString())
+                ListViewItem.ListViewSubItem subItemMp3Exist = subItems[2];
+                if (subItemMp3Exist.Text == true.ToString())
                 {
                     this.menuBearbeitenMp3Abspielen.Enabled = (this.menuBearbeitenWavAbspielen.Checked == false);
                     this.btnBearbeitenMp3Abspielen.Enabled = (this.btnBearbeitenWavAbspielen.Checked == false);
@@ -163,8 +163,8 @@ namespace WinCddbM
                 {
                     ListViewItem item = selectedItems[k];
                     ListViewItem.ListViewSubItemCollection subItems = item.SubItems;
-                    ListViewItem.ListViewSubItem subItem = subItems[1];
-                    if (subItem.Text == true.ToString())
+                    ListViewItem.ListViewSubItem subItemWavExist = subItems[1];
+                    if (subItemWavExist.Text == true.ToString())
                     {
                         this.menuBearbeitenMp3Erstellen.Enabled = (this.m_bLameEncDll && (this.menuBearbeitenWavAbspielen.Checked == false && this.menuBearbeitenMp3Abspielen.Checked == false));
                         this.btnBearbeitenMp3Erstellen.Enabled = (this.m_bLameEncDll && (this.menuBearbeitenWavAbspielen.Checked == false && this.menuBearbeitenMp3Abspielen.Checked == false));
@@ -246,14 +246,14 @@ namespace WinCddbM
                 {
                     // wav-datei
                     int index = i + 1;
-                    // Row text is the 1-based index into m_strDIRsongs. Sub-items must be added in
+                    // Row text is the 1-based index into m_fiDIRsongs. Sub-items must be added in
                     // this order: 1 wav exists, 2 mp3 exists, 3 base name, 4 wav size, 5 mp3 size.
                     // Other handlers read them by these indices. The existence flags are stored as
                     // bool.ToString(), i.e. "True" or "False", and are compared the same way
                     // everywhere.
                     ListViewItem item = new ListViewItem(index.ToString(), m_CDgroup);
                     item.ImageIndex = 0;
-                    String strName = System.IO.Path.GetFileNameWithoutExtension(m_strDIRsongs[i].Name);
+                    String strName = System.IO.Path.GetFileNameWithoutExtension(m_fiDIRsongs[i].Name);
                     FileInfo fiWav = new FileInfo(di + "\\" + strName + ".wav");
                     FileInfo fiMp3 = new FileInfo(di + "\\" + strName + ".mp3");
 
@@ -310,32 +310,32 @@ namespace WinCddbM
         }
 
         /// <summary>
-        /// Fills m_strDIRsongs with every wav file plus each mp3 whose base name has no wav, sorts
+        /// Fills m_fiDIRsongs with every wav file plus each mp3 whose base name has no wav, sorts
         /// it, and returns its length. A row's number in column 0 is its position in this sorted
-        /// array plus one. Later handlers map a row back with m_strDIRsongs[row - 1], so the array
+        /// array plus one. Later handlers map a row back with m_fiDIRsongs[row - 1], so the array
         /// and the list must always be rebuilt together.
         /// </summary>
         private Int32 findFiles(DirectoryInfo di)
         {
-            FileInfo[] fiTuples_wav = di.GetFiles("*.wav", SearchOption.TopDirectoryOnly);
-            FileInfo[] fiTuples_mp3 = di.GetFiles("*.mp3", SearchOption.TopDirectoryOnly);
+            FileInfo[] fiWavFiles = di.GetFiles("*.wav", SearchOption.TopDirectoryOnly);
+            FileInfo[] fiMp3Files = di.GetFiles("*.mp3", SearchOption.TopDirectoryOnly);
             Int32 nRedundant_wav = 0;
             Int32 nRedundant_mp3 = 0;
 
-            for (int x = 0; x < fiTuples_wav.Length; x++)
+            for (int x = 0; x < fiWavFiles.Length; x++)
             {
-                this.m_strFile = fiTuples_wav[x];
-                FileInfo fi = Array.Find(fiTuples_mp3, findFilesMatch);
+                this.m_fiFile = fiWavFiles[x];
+                FileInfo fi = Array.Find(fiMp3Files, findFilesMatch);
                 if (fi != null)
                 {
                     nRedundant_wav++;
                 }
             }
 
-            for (int x = 0; x < fiTuples_mp3.Length; x++)
+            for (int x = 0; x < fiMp3Files.Length; x++)
             {
-                this.m_strFile = fiTuples_mp3[x];
-                FileInfo fi = Array.Find(fiTuples_wav, findFilesMatch);
+                this.m_fiFile = fiMp3Files[x];
+                FileInfo fi = Array.Find(fiWavFiles, findFilesMatch);
                 if (fi != null)
                 {
                     nRedundant_mp3++;
@@ -344,21 +344,21 @@ namespace WinCddbM
 
             // Each base name that exists as both wav and mp3 is counted once. Example: a.wav,
             // b.wav, c.wav, a.mp3 and d.mp3 give 3 + 2 - 1 = 4 entries.
-            Int32 nTotal = fiTuples_wav.Length + fiTuples_mp3.Length - Math.Max(nRedundant_wav, nRedundant_mp3);
-            m_strDIRsongs = new FileInfo[nTotal];
+            Int32 nTotal = fiWavFiles.Length + fiMp3Files.Length - Math.Max(nRedundant_wav, nRedundant_mp3);
+            m_fiDIRsongs = new FileInfo[nTotal];
 
             // Copy wav-files
-            Array.Copy(fiTuples_wav, m_strDIRsongs, fiTuples_wav.Length);
+            Array.Copy(fiWavFiles, m_fiDIRsongs, fiWavFiles.Length);
 
             // Copy uniqe mp3-files
-            Int32 nIndex = fiTuples_wav.Length;
-            for (int x = 0; x < fiTuples_mp3.Length; x++)
+            Int32 nIndex = fiWavFiles.Length;
+            for (int x = 0; x < fiMp3Files.Length; x++)
             {
-                this.m_strFile = fiTuples_mp3[x];
-                FileInfo fi = Array.Find(m_strDIRsongs, findFilesMatch);
+                this.m_fiFile = fiMp3Files[x];
+                FileInfo fi = Array.Find(m_fiDIRsongs, findFilesMatch);
                 if (fi == null)
                 {
-                    m_strDIRsongs[nIndex] = m_strFile;
+                    m_fiDIRsongs[nIndex] = m_fiFile;
                     nIndex++;
                 }
             }
@@ -367,15 +367,15 @@ namespace WinCddbM
             IComparer myComparer = new myComparerClass();
             // Sorted by the string form of each FileInfo, using culture-sensitive CompareTo. The
             // row numbers given out in dateiOeffnen follow this order.
-            Array.Sort(m_strDIRsongs, myComparer);
+            Array.Sort(m_fiDIRsongs, myComparer);
 
             return nTotal;
         }
 
         /// <summary>
         /// Predicate for Array.Find that compares base names (extension stripped, case-sensitive)
-        /// with m_strFile. The caller must set m_strFile before each Find. A null element counts as
-        /// a match on purpose. In the third pass of findFiles the tail of m_strDIRsongs is still
+        /// with m_fiFile. The caller must set m_fiFile before each Find. A null element counts as
+        /// a match on purpose. In the third pass of findFiles the tail of m_fiDIRsongs is still
         /// empty, so the search stops at the first empty slot and Find returns that null. The
         /// caller reads the null as "no wav of this name".
         /// </summary>
@@ -385,7 +385,7 @@ namespace WinCddbM
             {
                 return true;
             }
-            String strName = System.IO.Path.GetFileNameWithoutExtension(m_strFile.Name);
+            String strName = System.IO.Path.GetFileNameWithoutExtension(m_fiFile.Name);
             if (strName.Equals(System.IO.Path.GetFileNameWithoutExtension(fi.Name)))
             {
                 return true;
@@ -558,8 +558,8 @@ namespace WinCddbM
                 ListViewItem.ListViewSubItem subItemMp3Exist = subItems[2];
                 ListViewItem.ListViewSubItem subItemMp3Size = subItems[5];
                 Int32 nTrack = Convert.ToInt32(item.Text);
-                // Row text maps back to m_strDIRsongs, 1-based.
-                String strName = System.IO.Path.GetFileNameWithoutExtension(m_strDIRsongs[nTrack - 1].Name);
+                // Row text maps back to m_fiDIRsongs, 1-based.
+                String strName = System.IO.Path.GetFileNameWithoutExtension(m_fiDIRsongs[nTrack - 1].Name);
                 // Create subdirectory if needed
 
                 string strPath = MdiFilename;
@@ -643,9 +643,9 @@ namespace WinCddbM
             WaveLib.WaveStream wavStream = new WaveLib.WaveStream(strWavDatei);
             try
             {
-                using (Yeti.MMedia.Mp3.Mp3Writer mp3wrtier = new Yeti.MMedia.Mp3.Mp3Writer(new FileStream(strMp3Datei, FileMode.Create), Mp3Config))
+                using (Yeti.MMedia.Mp3.Mp3Writer mp3Writer = new Yeti.MMedia.Mp3.Mp3Writer(new FileStream(strMp3Datei, FileMode.Create), Mp3Config))
                 {
-                    byte[] buffer = new byte[mp3wrtier.OptimalBufferSize];
+                    byte[] buffer = new byte[mp3Writer.OptimalBufferSize];
                     int read = 0;
                     int nTotalRead = 0;
                     long nTotalLength = wavStream.Length;
@@ -655,7 +655,7 @@ namespace WinCddbM
                         // lvDISongs_KeyPress while the conversion runs on the UI thread. The flag
                         // is checked after each buffer.
                         Application.DoEvents();
-                        mp3wrtier.Write(buffer, 0, read);
+                        mp3Writer.Write(buffer, 0, read);
                         nTotalRead = nTotalRead + read;
                         // The 100L makes the multiplication long, so large byte counts do not
                         // overflow Int32. Example: 30,000,000 of 60,000,000 bytes read gives
@@ -688,7 +688,7 @@ namespace WinCddbM
         }
 
         /// <summary>
-        /// Same pattern as the wav player. The file name comes from m_strDIRsongs through the row
+        /// Same pattern as the wav player. The file name comes from m_fiDIRsongs through the row
         /// number, not from column 3.
         /// </summary>
         private void menuBearbeitenMp3Abspielen_Click(object sender, EventArgs e)
@@ -709,7 +709,7 @@ namespace WinCddbM
                     {
                         ListViewItem item = selectedItems[0];
                         Int32 nTrack = Convert.ToInt32(item.Text);
-                        string strName = System.IO.Path.GetFileNameWithoutExtension(m_strDIRsongs[nTrack - 1].Name);
+                        string strName = System.IO.Path.GetFileNameWithoutExtension(m_fiDIRsongs[nTrack - 1].Name);
                         this.m_MediaPlayer.Open(MdiFilename + "\\" + strName + ".mp3");
                         this.m_MediaPlayer.Play();
 
@@ -821,10 +821,10 @@ namespace WinCddbM
         /// </summary>
         private void lvDISongs_MouseMove(object sender, MouseEventArgs e)
         {
-            ListViewItem item1 = this.lvDISongs.GetItemAt(e.X, e.Y);
-            if (item1 != null)
+            ListViewItem itemAtMouse = this.lvDISongs.GetItemAt(e.X, e.Y);
+            if (itemAtMouse != null)
             {
-                int nXPos = item1.Bounds.Left;
+                int nXPos = itemAtMouse.Bounds.Left;
                 int nIndex = 0;
                 for (nIndex = 0; nIndex < lvDISongs.Columns.Count; nIndex++)
                 {
@@ -839,37 +839,37 @@ namespace WinCddbM
                 if (nIndex == 1)
                 {
                     // Ist die WAV-Datei vorhanden, wird der Dateinamen im ToolTip angezeigt
-                    ListViewItem.ListViewSubItem subItem = item1.GetSubItemAt(e.X, e.Y);
-                    ListViewItem item = lvDISongs.Items[item1.Index];
+                    ListViewItem.ListViewSubItem subItem = itemAtMouse.GetSubItemAt(e.X, e.Y);
+                    ListViewItem item = lvDISongs.Items[itemAtMouse.Index];
                     ListViewItem.ListViewSubItemCollection subItems = item.SubItems;
                     ListViewItem.ListViewSubItem subItemOrdNr = subItems[0];
                     Int32 nTrack = Convert.ToInt32(subItemOrdNr.Text);
-                    String strFilename = System.IO.Path.GetFileNameWithoutExtension(this.m_strDIRsongs[nTrack - 1].Name) + ".wav";
+                    String strFilename = System.IO.Path.GetFileNameWithoutExtension(this.m_fiDIRsongs[nTrack - 1].Name) + ".wav";
                     this.lvSubItemToolTip.Show(strFilename, lvDISongs, subItem.Bounds.Location);
                     lvSubItemToolTip.Active = true;
                 }
                 else if (nIndex == 2)
                 {
                     // Ist die MP3-Datei vorhanden, wird der Dateinamen im ToolTip angezeigt
-                    ListViewItem.ListViewSubItem subItem = item1.GetSubItemAt(e.X, e.Y);
-                    ListViewItem item = lvDISongs.Items[item1.Index];
+                    ListViewItem.ListViewSubItem subItem = itemAtMouse.GetSubItemAt(e.X, e.Y);
+                    ListViewItem item = lvDISongs.Items[itemAtMouse.Index];
                     ListViewItem.ListViewSubItemCollection subItems = item.SubItems;
                     ListViewItem.ListViewSubItem subItemOrdNr = subItems[0];
                     Int32 nTrack = Convert.ToInt32(subItemOrdNr.Text);
-                    String strFilename = System.IO.Path.GetFileNameWithoutExtension(this.m_strDIRsongs[nTrack - 1].Name) + ".mp3";
+                    String strFilename = System.IO.Path.GetFileNameWithoutExtension(this.m_fiDIRsongs[nTrack - 1].Name) + ".mp3";
                     this.lvSubItemToolTip.Show(strFilename, lvDISongs, subItem.Bounds.Location);
                     lvSubItemToolTip.Active = true;
                 }
                 else if (nIndex >= 4 && nIndex <= 5)
                 {
                     // Ist die WAV-Datei oder MP3-Datei vorhanden, wird die Speichergroesse im ToolTip angezeigt
-                    ListViewItem.ListViewSubItem subItem = item1.GetSubItemAt(e.X, e.Y);
+                    ListViewItem.ListViewSubItem subItem = itemAtMouse.GetSubItemAt(e.X, e.Y);
                     // Get the column number by the X position.
-                    ListViewItem item = lvDISongs.Items[item1.Index];
+                    ListViewItem item = lvDISongs.Items[itemAtMouse.Index];
                     ListViewItem.ListViewSubItemCollection subItems = item.SubItems;
                     ListViewItem.ListViewSubItem subItemOrdNr = subItems[0];
                     Int32 nTrack = Convert.ToInt32(subItemOrdNr.Text);
-                    String strName = System.IO.Path.GetFileNameWithoutExtension(m_strDIRsongs[nTrack - 1].Name);
+                    String strName = System.IO.Path.GetFileNameWithoutExtension(m_fiDIRsongs[nTrack - 1].Name);
                     DirectoryInfo di = new DirectoryInfo(MdiFilename);
                     FileInfo fiWavExist = new FileInfo(System.IO.Path.Combine(di.FullName, strName + ".wav"));
                     FileInfo fiMp3Exist = new FileInfo(System.IO.Path.Combine(di.FullName, strName + ".mp3"));
@@ -919,16 +919,16 @@ namespace WinCddbM
             {
                 return;
             }
-            ListViewItem item1 = null;
+            ListViewItem itemAtMouse = null;
             if (e != null)
             {
-                item1 = this.lvDISongs.GetItemAt(e.X, e.Y);
+                itemAtMouse = this.lvDISongs.GetItemAt(e.X, e.Y);
             }
-            if (item1 == null)
+            if (itemAtMouse == null)
             {
                 return;
             }
-            int nXPos = item1.Bounds.Left;
+            int nXPos = itemAtMouse.Bounds.Left;
             int nIndex = 0;
             for (nIndex = 0; nIndex < lvDISongs.Columns.Count; nIndex++)
             {
