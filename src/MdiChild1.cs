@@ -1841,9 +1841,8 @@ namespace WinCddbM
 
 		private void lvCDSongs_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			// 27 is the ESC character. The flag is checked by the WAV extraction progress callback
-			// and the MP3 encoding loop.
-			if(e.KeyChar == 27) m_bEscape = true;
+			// The flag is checked by the WAV extraction progress callback and the MP3 encoding loop.
+			if(e.KeyChar == (char)Keys.Escape) m_bEscape = true;
 		}
 
 		/// <summary>

@@ -1061,11 +1061,11 @@ namespace WinCddbM
         }
 
         /// <summary>
-        /// Character 27 is Escape. It only arrives here while the list has focus.
+        /// Escape only arrives here while the list has focus.
         /// </summary>
         private void lvDISongs_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)27)
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 this.m_bEscape = true;
             }
