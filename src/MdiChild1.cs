@@ -565,11 +565,11 @@ namespace WinCddbM
 			}
 
 			DirectoryInfo di = new DirectoryInfo(MdiFilename);
-			Options.Options.writeTrace(4, "MdiFilename = " + MdiFilename.ToString() + " di.Exists = " + di.Exists.ToString());
+			Options.Options.writeTrace(4, "MdiFilename = " + MdiFilename + " di.Exists = " + di.Exists.ToString());
 			if(di.Exists)
 			{
 				// The drive letter is the first character of the notified path.
-				char[] cDriveLetter = MdiFilename.ToString().Substring(0, 1).ToCharArray();
+				char[] cDriveLetter = MdiFilename.Substring(0, 1).ToCharArray();
 				m_cdDrive.Open(cDriveLetter[0]);
 				m_cdDrive.LockCD();
 
@@ -1022,8 +1022,8 @@ namespace WinCddbM
 				// afterwards, so a mapping to '?' still ends up as '_'.
 				for(int i = 0; i < strCharsOrig.Length; i++)
 				{
-					char charOrig = Convert.ToChar(strCharsOrig[i]);
-					char charRepl = Convert.ToChar(strCharsRepl[i]);
+					char charOrig = strCharsOrig[i];
+					char charRepl = strCharsRepl[i];
 					strName = strName.Replace(charOrig, charRepl);
 				}
 				strName = BuildFilenameReplaceReservedChar(strName);
@@ -1087,7 +1087,7 @@ namespace WinCddbM
 			int nCount = lvCDSongs.SelectedItems.Count;
 			if(nCount > 0)
 			{
-				char[] cDriveLetter = MdiFilename.ToString().Substring(0, 1).ToCharArray();
+				char[] cDriveLetter = MdiFilename.Substring(0, 1).ToCharArray();
 				m_cdDrive.Open(cDriveLetter[0]);
 				m_cdDrive.LockCD();
 				int index = m_cdDevice.Drives.IndexOf(MdiFilename);
@@ -1144,7 +1144,7 @@ namespace WinCddbM
 
 			FireWaitCursor(true);
 
-			char[] cDriveLetter = MdiFilename.ToString().Substring(0, 1).ToCharArray();
+			char[] cDriveLetter = MdiFilename.Substring(0, 1).ToCharArray();
 			m_cdDrive.Open(cDriveLetter[0]);
 			m_cdDrive.LockCD();
 			m_cdDrive.Refresh();
@@ -1269,7 +1269,6 @@ namespace WinCddbM
 			int nProgress = (int)(ea.BytesRead * 100 / ea.Bytes2Read);
 			FireProgress(this, false, nProgress);
 			Application.DoEvents();
-			ea.CancelRead = ea.CancelRead;
 			if(m_bEscape) throw (new System.ArgumentException("Escape Key pressed"));
 		}
 
@@ -1992,7 +1991,7 @@ namespace WinCddbM
 		/// </summary>
 		private string FormatSize(long nSize)
 		{
-			double fsize = (double)nSize;
+			double fsize = nSize;
 			int i = 0;
 			string strFormatEx = "#,##0";
 			string strUnit = "";

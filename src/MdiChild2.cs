@@ -237,7 +237,7 @@ namespace WinCddbM
         {
             this.MdiFilename = strFolder;
             DirectoryInfo di = new DirectoryInfo(this.MdiFilename);
-            Options.Options.writeTrace(4, "MdiFilename = " + MdiFilename.ToString() + " di.Exists = " + di.Exists.ToString());
+            Options.Options.writeTrace(4, "MdiFilename = " + MdiFilename + " di.Exists = " + di.Exists.ToString());
 
             if (di.Exists == true)
             {

@@ -317,10 +317,10 @@ namespace WinCddbM
                 {
                     tbProgress.Value = m_cdDevice.TrackPositionSeconds;
                 }
-                m_cdDevice.Bass = (int)(tbBass.Value * 10);
-                m_cdDevice.Treble = (int)(tbTreble.Value * 10);
-                m_cdDevice.Balance = (int)(tbBalance.Value * 10);
-                m_cdDevice.Volume = (int)(tbVolume.Value * 10);
+                m_cdDevice.Bass = tbBass.Value * 10;
+                m_cdDevice.Treble = tbTreble.Value * 10;
+                m_cdDevice.Balance = tbBalance.Value * 10;
+                m_cdDevice.Volume = tbVolume.Value * 10;
             }
             // The single & evaluates both operands. If a CD and a file are both playing, this
             // block runs second and its Maximum and Value win.
@@ -337,10 +337,10 @@ namespace WinCddbM
                 {
                     tbProgress.Value = (int)(m_MediaPlayer.CurrentPosition / 1000);
                 }
-                m_MediaPlayer.VolumeBass = (int)(tbBass.Value * 10);
-                m_MediaPlayer.VolumeTreble = (int)(tbTreble.Value * 10);
-                m_MediaPlayer.Balance = (int)(tbBalance.Value * 10);
-                m_MediaPlayer.VolumeAll = (int)(tbVolume.Value * 10);
+                m_MediaPlayer.VolumeBass = tbBass.Value * 10;
+                m_MediaPlayer.VolumeTreble = tbTreble.Value * 10;
+                m_MediaPlayer.Balance = tbBalance.Value * 10;
+                m_MediaPlayer.VolumeAll = tbVolume.Value * 10;
             }
             // The timer keeps the slider and time label moving after this snapshot.
             if (timer1.Enabled == false)
@@ -505,7 +505,7 @@ namespace WinCddbM
                 // The CD is paused before the position is set and then played again, so playback
                 // resumes at the new second.
                 m_cdDevice.Pause();
-                m_cdDevice.TrackPositionSeconds = +tbProgress.Value;
+                m_cdDevice.TrackPositionSeconds = tbProgress.Value;
                 m_cdDevice.Play();
             }
             if (m_MediaPlayer.Opened & m_MediaPlayer.Playing)
@@ -658,52 +658,52 @@ namespace WinCddbM
             // (balance -1000..1000).
             if (m_cdDevice.Status == CDDeviceStatus.Playing)
             {
-                m_cdDevice.Bass = (int)(tbBass.Value * 10);
+                m_cdDevice.Bass = tbBass.Value * 10;
             }
             if (m_MediaPlayer.Opened & m_MediaPlayer.Playing)
             {
-                m_MediaPlayer.VolumeBass = (int)(tbBass.Value * 10);
+                m_MediaPlayer.VolumeBass = tbBass.Value * 10;
             }
-            this.SoundOptionBass = (int)(tbBass.Value * 10);
+            this.SoundOptionBass = tbBass.Value * 10;
         }
         //
         private void tbTreble_ValueChanged(object sender, System.EventArgs e)
         {
             if (m_cdDevice.Status == CDDeviceStatus.Playing)
             {
-                m_cdDevice.Treble = (int)(tbTreble.Value * 10);
+                m_cdDevice.Treble = tbTreble.Value * 10;
             }
             if (m_MediaPlayer.Opened & m_MediaPlayer.Playing)
             {
-                m_MediaPlayer.VolumeTreble = (int)(tbTreble.Value * 10);
+                m_MediaPlayer.VolumeTreble = tbTreble.Value * 10;
             }
-            this.SoundOptionTreble = (int)(tbTreble.Value * 10);
+            this.SoundOptionTreble = tbTreble.Value * 10;
         }
         //
         private void tbVolume_ValueChanged(object sender, System.EventArgs e)
         {
             if (m_cdDevice.Status == CDDeviceStatus.Playing)
             {
-                m_cdDevice.Volume = (int)(tbVolume.Value * 10);
+                m_cdDevice.Volume = tbVolume.Value * 10;
             }
             if (m_MediaPlayer.Opened & m_MediaPlayer.Playing)
             {
-                m_MediaPlayer.VolumeAll = (int)(tbVolume.Value * 10);
+                m_MediaPlayer.VolumeAll = tbVolume.Value * 10;
             }
-            this.SoundOptionVolume = (int)(tbVolume.Value * 10);
+            this.SoundOptionVolume = tbVolume.Value * 10;
         }
         //
         private void tbBalance_ValueChanged(object sender, System.EventArgs e)
         {
             if (m_cdDevice.Status == CDDeviceStatus.Playing)
             {
-                m_cdDevice.Balance = (int)(tbBalance.Value * 10);
+                m_cdDevice.Balance = tbBalance.Value * 10;
             }
             if (m_MediaPlayer.Opened & m_MediaPlayer.Playing)
             {
-                m_MediaPlayer.Balance = (int)(tbBalance.Value * 10);
+                m_MediaPlayer.Balance = tbBalance.Value * 10;
             }
-            this.SoundOptionBalance = (int)(tbBalance.Value * 10);
+            this.SoundOptionBalance = tbBalance.Value * 10;
         }
         //
         #region Properties
