@@ -484,8 +484,7 @@ namespace WinCddbM
                 return DialogResult.Abort;
 			}
 		
-			DialogResult dlgResult = selectDuplicateRecordsFromRS(adRS);
-			return dlgResult;
+			return selectDuplicateRecordsFromRS(adRS);
 		}
 
 		private DialogResult selectDuplicateRecordsFromRS(Recordset adRS)
@@ -507,18 +506,13 @@ namespace WinCddbM
 			storedSongDlg.DByear.Text   = adRS.Fields["Year"].Value.ToString().Replace("&", "&&");
 			storedSongDlg.DBcount.Text  = adRS.Fields["Tracks"].Value.ToString().Replace("&", "&&");
 
-			string strHeader = "";
-			string strSongTime = "";
 			// nSongs starts at -1, so after the loop it holds the row count minus one. The dialog
 			// grows by one row height plus 2 pixels for every row beyond the first. Twelve rows at
 			// a font height of 13 give 262 + 15 * 11 = 427 pixels.
 			int nSongs = -1;
 
-			strHeader = Resourcen.strHeaderSong;
-			storedSongDlg.lvSearch.Columns.Add(strHeader);
-
-			strHeader = Resourcen.strHeaderSongTime;
-			storedSongDlg.lvSearch.Columns.Add(strHeader);
+			storedSongDlg.lvSearch.Columns.Add(Resourcen.strHeaderSong);
+			storedSongDlg.lvSearch.Columns.Add(Resourcen.strHeaderSongTime);
 
 			adRS.MoveFirst();
 			while(!adRS.EOF)
@@ -526,8 +520,7 @@ namespace WinCddbM
 				nSongs++;
 
 				ListViewItem lviRSSongItem = new ListViewItem(adRS.Fields["Song"].Value.ToString());
-				strSongTime = m_cdDevice.GetTime(Convert.ToInt64(adRS.Fields["SongTime"].Value));
-				lviRSSongItem.SubItems.Add(strSongTime);
+				lviRSSongItem.SubItems.Add(m_cdDevice.GetTime(Convert.ToInt64(adRS.Fields["SongTime"].Value)));
 				storedSongDlg.lvSearch.Items.Add(lviRSSongItem);
 
 				adRS.MoveNext();
@@ -2014,8 +2007,7 @@ namespace WinCddbM
 				case 8: strUnit = " YB"; strFormatEx = "F2"; break;
 			}
 
-			string strFormatedSize = fsize.ToString(strFormatEx) + strUnit;
-			return strFormatedSize;
+			return fsize.ToString(strFormatEx) + strUnit;
 		}
 
 		internal string getRegistryKey

@@ -590,8 +590,7 @@ namespace WinCddbM
                 }
                 catch (Exception ex)
                 {
-                    string strExMessage = ex.Message;
-                    this.FireMessage(this, strExMessage, true, true);
+                    this.FireMessage(this, ex.Message, true, true);
                     if (m_bEscape)
                     {
                         FileInfo fiMp3 = new FileInfo(strMp3Datei);
@@ -677,8 +676,7 @@ namespace WinCddbM
             {
                 // Fehlerhafte mp3-Datei löschen
                 cCommon.SendToRecycler(this.Handle, strMp3Datei, true, false);
-                String strMessage = ex.Message;
-                this.FireMessage(this, strMessage, true, true);
+                this.FireMessage(this, ex.Message, true, true);
                 throw;
             }
             finally
