@@ -42,7 +42,7 @@ namespace WinCddbM
 			try
 			{
 				SHFILEINFO shfi = new SHFILEINFO();
-				SHGetFileInfo(strPattern, 0x80, ref shfi, (uint)Marshal.SizeOf(shfi), SHGFI_ICON | SHGFI_SMALLICON | SHGFI_USEFILEATTRIBUTES);
+				SHGetFileInfo(strPattern, (uint)FileAttributes.Normal, ref shfi, (uint)Marshal.SizeOf(shfi), SHGFI_ICON | SHGFI_SMALLICON | SHGFI_USEFILEATTRIBUTES);
 				if(shfi.hIcon != IntPtr.Zero)
 				{
 					Image image = Icon.FromHandle(shfi.hIcon).ToBitmap();
