@@ -923,21 +923,21 @@ namespace WinCddbM
 		internal static string BuildFilename(int nTrack, string strCDsong, string strCDalbum, string strCDartist, string strDBsong, string strDBalbum, string strDBartist)
 		{
 			string strAlbum = "";
-			// Button1 takes CD-Text, Button2 takes FreeDB, and Button3 takes CD-Text unless it is
-			// empty. If more than one is set, the later test wins.
-			if(Options.Options.Button1() && strCDalbum != null) strAlbum = strCDalbum;
-			if(Options.Options.Button2() && strDBalbum != null) strAlbum = strDBalbum;
-			if(Options.Options.Button3()) { if(strCDalbum != "" && strCDalbum != null) strAlbum = strCDalbum; else strAlbum = strDBalbum; }
+			// The name source takes CD-Text, FreeDB, or CD-Text unless it is empty. If more than one
+			// is set, the later test wins.
+			if(Options.Options.NameFromCDText() && strCDalbum != null) strAlbum = strCDalbum;
+			if(Options.Options.NameFromFreeDB() && strDBalbum != null) strAlbum = strDBalbum;
+			if(Options.Options.NameFromCDTextElseFreeDB()) { if(strCDalbum != "" && strCDalbum != null) strAlbum = strCDalbum; else strAlbum = strDBalbum; }
 
 			string strArtist = "";
-			if(Options.Options.Button1() && strCDartist != null) strArtist = strCDartist;
-			if(Options.Options.Button2() && strDBartist != null) strArtist = strDBartist;
-			if(Options.Options.Button3()) { if(strCDartist != "" && strCDartist != null) strArtist = strCDartist; else strArtist = strDBartist; }
+			if(Options.Options.NameFromCDText() && strCDartist != null) strArtist = strCDartist;
+			if(Options.Options.NameFromFreeDB() && strDBartist != null) strArtist = strDBartist;
+			if(Options.Options.NameFromCDTextElseFreeDB()) { if(strCDartist != "" && strCDartist != null) strArtist = strCDartist; else strArtist = strDBartist; }
 
 			string strSong = "";
-			if(Options.Options.Button1() && strCDsong != null) strSong = strCDsong;
-			if(Options.Options.Button2() && strDBsong != null) strSong = strDBsong;
-			if(Options.Options.Button3()) { if(strCDsong != "" && strCDsong != null) strSong = strCDsong; else strSong = strDBsong; }
+			if(Options.Options.NameFromCDText() && strCDsong != null) strSong = strCDsong;
+			if(Options.Options.NameFromFreeDB() && strDBsong != null) strSong = strDBsong;
+			if(Options.Options.NameFromCDTextElseFreeDB()) { if(strCDsong != "" && strCDsong != null) strSong = strCDsong; else strSong = strDBsong; }
 
 
 			Options.Options.writeTrace(4, "strCDalbum = " + strCDalbum + " strCDartist = " + strCDartist + " strCDsong = " + strCDsong);

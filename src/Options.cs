@@ -27,9 +27,9 @@ namespace Options
 		public static string FileMask() { return Setting("FileMask"); }
 		public static string CharsOrig() { return Setting("CharsOrig"); }
 		public static string CharsRepl() { return Setting("CharsRepl"); }
-		public static bool Button1() { return Setting("NameSource") == "1"; }
-		public static bool Button2() { return Setting("NameSource") == "2"; }
-		public static bool Button3() { return Setting("NameSource") == "3"; }
+		public static bool NameFromCDText() { return Setting("NameSource") == "1"; }
+		public static bool NameFromFreeDB() { return Setting("NameSource") == "2"; }
+		public static bool NameFromCDTextElseFreeDB() { return Setting("NameSource") == "3"; }
 		public static int CddbDatabaseId() { return Convert.ToInt32(Setting("DatabaseType")); }
 
 		public static void writeTrace(int nLevel, string strText)
